@@ -42,6 +42,10 @@ public class CloseMETHOD : MonoBehaviour
 	{
 		SoundManager.buttonAudioSource.Play();
 		Application.Quit ();
-		AdRECT.DestroyRECT ();
+
+		if (AdRECT.BannerRECT != null)
+		{
+			AdRECT.DestroyRECT ();
+		}
 	}
 }

@@ -212,7 +212,7 @@ public class MenuTests
 		var lines = Lines().ToList();
 		Engine.HoldKey(KeyCode.Escape);
 		foreach (var handler in new[] { "CloseMETHOD.CloseApp", "QuickLinks.SharePROMO", "QuickLinks.ExitAppAd", "QuickLinks.RateApp",
-			"QuickLinks.MoreApp", "CloseMETHOD.Continue_HideAdRECT", "CloseMETHOD.CloseMenu", "MainMenu.Player_2" })
+			"QuickLinks.MoreApp", "CloseMETHOD.Continue_HideAdRECT", "CloseMETHOD.CloseMenu", "CloseMETHOD.CloseApp", "MainMenu.Player_2" })
 			lines.AddRange(TapAndRun(handler, 1));
 		Assert.DoesNotContain(lines, line => line.StartsWith("error: "));
 	}
