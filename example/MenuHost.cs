@@ -59,9 +59,9 @@ public static class MenuHost
 	/// </summary>
 	public static void Tap(string command)
 	{
-		var name = command.Split('.');
-		var target = name.Length == 2 && handlers.TryGetValue(name[0], out var found) ? found : null;
-		var method = target?.GetType().GetMethod(name[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+		var parts = command.Split('.');
+		var target = parts.Length == 2 && handlers.TryGetValue(parts[0], out var found) ? found : null;
+		var method = target?.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 		var parameters = method?.GetParameters().Select(p => p.ParameterType).ToArray();
 		var takesButton = parameters?.SequenceEqual(new[] { typeof(Button) }) == true;
 		if (method == null || method.ReturnType != typeof(void) || parameters.Length > (takesButton ? 1 : 0))
